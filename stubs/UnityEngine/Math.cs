@@ -91,7 +91,7 @@ namespace UnityEngine
 
         public static float Angle(Quaternion a, Quaternion b)
         {
-            float dot = MathF.Min(MathF.Abs(a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w), 1);
+            float dot = MathF.Min(MathF.Abs(Dot(a, b)), 1);
             return dot > 1 - 1E-06f ? 0 : MathF.Acos(dot) * 360 / MathF.PI;
         }
 
@@ -104,11 +104,16 @@ namespace UnityEngine
             }
             // Spherical interpolation over the shorter arc, by the fraction of the angle allowed.
             float t = maxDegreesDelta / angle;
-            float sign = from.x * to.x + from.y * to.y + from.z * to.z + from.w * to.w < 0 ? -1 : 1;
+            float sign = Dot(from, to) < 0 ? -1 : 1;
             float half = angle * MathF.PI / 360;
             float a = MathF.Sin((1 - t) * half) / MathF.Sin(half);
             float b = sign * MathF.Sin(t * half) / MathF.Sin(half);
             return new Quaternion(a * from.x + b * to.x, a * from.y + b * to.y, a * from.z + b * to.z, a * from.w + b * to.w);
+        }
+
+        static float Dot(Quaternion a, Quaternion b)
+        {
+            return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
         }
 
         static Quaternion AngleAxis(float degrees, float x, float y, float z)
