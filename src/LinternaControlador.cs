@@ -44,6 +44,7 @@ public class LinternaControlador : MonoBehaviour {
 
     public void IrMenu()
     {
+        Time.timeScale = 1;
         SceneManager.LoadScene("cargamenu");
     }
          

@@ -110,8 +110,10 @@ public class JobTests
         Assert.False(linterna.objetomuerte.activeSelf);
         Assert.Equal((1f, 60f), (Time.timeScale, linterna.duracionbateria));
         Assert.True(linterna.luz.activeSelf);
+        linterna.duracionbateria = 0;
+        Host.RunFrame(1);
         linterna.IrMenu();
-        Assert.Equal("cargamenu", SceneManager.GetActiveScene().name);
+        Assert.Equal((1f, "cargamenu"), (Time.timeScale, SceneManager.GetActiveScene().name));
     }
 
     NavMeshAgent Momo(float z)
