@@ -28,7 +28,7 @@ public class PuertaScript7 : MonoBehaviour
         inTrigger = false;
         // "TextPuertas" is one label shared by the door and key scripts, so leaving any of them
         // blanks it.
-        GameObject.Find("TextPuertas").GetComponent<UnityEngine.UI.Text>().text = "";
+        GameObject.Find("TextPuertas").GetComponent<Text>().text = "";
     }
 
 
@@ -93,22 +93,22 @@ public class PuertaScript7 : MonoBehaviour
         {
             if (open == true)
             {
-                GameObject.Find("TextPuertas").GetComponent<UnityEngine.UI.Text>().text = "Toca la puerta para cerrar.";
+                GameObject.Find("TextPuertas").GetComponent<Text>().text = "Toca la puerta para cerrar.";
             }
             else
                 if (doorKey == true)
             {
-                GameObject.Find("TextPuertas").GetComponent<UnityEngine.UI.Text>().text = "Toca la puerta para abrir.";
+                GameObject.Find("TextPuertas").GetComponent<Text>().text = "Toca la puerta para abrir.";
             }
             else
             {
-                GameObject.Find("TextPuertas").GetComponent<UnityEngine.UI.Text>().text = "¡Necesitas una llave!";
+                GameObject.Find("TextPuertas").GetComponent<Text>().text = "¡Necesitas una llave!";
 
             }
         }
         else
         {
-            GameObject.Find("TextPuertas").GetComponent<UnityEngine.UI.Text>().text = "";
+            GameObject.Find("TextPuertas").GetComponent<Text>().text = "";
         }
     }
 }
